@@ -23,7 +23,7 @@ namespace UnityEngine {
 		public GameObject (string name) { this.name = name; scene.Add (this); }
 		public static GameObject Find (string name) { return scene.Find (g => g.name == name); }
 		public T GetComponent<T> () { return parts.OfType<T> ().FirstOrDefault (); }
-		public T AddComponent<T> () where T : Component, new() {
+		public T AddComponent<T> () where T : Component, new () {
 			var c = new T { gameObject = this };
 			parts.Add (c);
 			return c;

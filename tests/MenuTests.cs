@@ -19,11 +19,12 @@ public class MenuTests {
 	public void MusicToggleMutesAndCarriesAcrossReload () {
 		MenuScene.Load ().musicBtnClick ();
 		var menu = MenuScene.Load ();
+		var button = GameObject.Find ("btn_music").GetComponent<Image> ();
 		Assert.True (menu.GetComponent<AudioSource> ().mute);
-		Assert.Equal ("music_off", GameObject.Find ("btn_music").GetComponent<Image> ().sprite.name);
+		Assert.Equal ("music_off", button.sprite.name);
 		menu.musicBtnClick ();
 		Assert.False (menu.GetComponent<AudioSource> ().mute);
-		Assert.Equal ("music_on", GameObject.Find ("btn_music").GetComponent<Image> ().sprite.name);
+		Assert.Equal ("music_on", button.sprite.name);
 	}
 
 	[Fact]
