@@ -47,6 +47,9 @@ public class eventHandlerMain : MonoBehaviour {
 		  Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID"); //Init Ads
 		  Chartboost.showInterstitial( CBLocation.MainMenu );
 		  PlayGamesPlatform.Activate();
+		  if (PlayerPrefs.GetInt("socialSignIn") == 0) {
+		    Social.localUser.Authenticate(OnAutoFirstTime);
+		  }
 		}
     }
 	

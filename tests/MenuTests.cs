@@ -46,7 +46,9 @@ public class MenuTests {
 		Assert.False (menu.textHolder.activeSelf);
 		Assert.True (GameVars.isLoggedIn);
 		shown.GetStringBuilder ().Clear ();
+		GameVars.isLoggedIn = false;
 		Assert.False (MenuScene.Load ().textHolder.activeSelf);
+		Assert.True (GameVars.isLoggedIn);
 		Assert.Contains ("ads started: YOUR_UNITY_ADS_GAME_ID", shown.ToString ());
 		Assert.Contains ("interstitial shown: Main Menu", shown.ToString ());
 	}
