@@ -47,8 +47,8 @@ public class eventHandlerMain : MonoBehaviour {
 		  Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID"); //Init Ads
 		  Chartboost.showInterstitial( CBLocation.MainMenu );
 		  PlayGamesPlatform.Activate();
-		  if (PlayerPrefs.GetInt("socialSignIn") == 0) {
-		    Social.localUser.Authenticate(OnAutoFirstTime);
+		  if (PlayerPrefs.GetInt ("socialSignIn") == 0) {
+		    Social.localUser.Authenticate (OnAutoFirstTime);
 		  }
 		}
     }
